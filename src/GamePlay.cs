@@ -5,6 +5,7 @@ using UnityEngine.SocialPlatforms;
 public class GamePlay : MonoBehaviour
 {
     public GameObject[] Levels;
+    public GameObject[] Cars;
     public Vector3[] PlayerPosition;
     public Quaternion[] PlayerRotation;
     public Transform Player;
@@ -23,6 +24,7 @@ public class GamePlay : MonoBehaviour
         // LevelLoaded indexes Levels, PlayerPosition and PlayerRotation alike, so each array needs
         // one entry per level.
         Levels[LevelController.LevelLoaded].gameObject.SetActive(true);
+        Cars[CarController.CarSelected].gameObject.SetActive(true);
         Player.transform.position = PlayerPosition[LevelController.LevelLoaded];
         // Only x, y and z of the stored quaternion are used, as Euler angles in degrees; w is
         // ignored.
