@@ -42,8 +42,7 @@ public class LevelComplete : MonoBehaviour
             ADManager.Cleared();
             if (LevelController.LevelLoaded == PlayerPrefs.GetInt("UnlockLevel"))
             {
-                LevelController.LevelLoaded += 1;
-                PlayerPrefs.SetInt("UnlockLevel", LevelController.LevelLoaded);
+                PlayerPrefs.SetInt("UnlockLevel", LevelController.LevelLoaded + 1);
             }
             LevelController.LevelLoaded += 1;
             Counter += 1;

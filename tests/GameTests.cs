@@ -138,6 +138,8 @@ public class GameTests
 		Play(-1, "wait 0.2");
 		Assert.True(Shown("Complete panel"));
 		Assert.Equal(4, PlayerPrefs.GetInt("UnlockLevel"));
+		Play(-1, "btnRetry", "wait 0.1");
+		Assert.True(Shown("Level 4"));
 		LevelController.LevelLoaded = 1;
 		Play(4, "wait 0.1", "hit Finish", "wait 3");
 		Assert.Equal(4, PlayerPrefs.GetInt("UnlockLevel"));
