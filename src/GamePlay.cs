@@ -53,7 +53,7 @@ public class GamePlay : MonoBehaviour
     }
     public void btnLevels()
     {
-        Application.LoadLevel("levels");
+        Application.LoadLevel("Levels");
     }
     public void btnHome()
     {
