@@ -26,7 +26,7 @@ public GameObject EPanel;
 
 	public void btnPlay()
 	{
-		// Loads the next scene in build order, so the level scene must directly follow this one.
+		// Loads the next scene in build order, so the car select scene must directly follow this one.
 		Application.LoadLevel(Application.loadedLevel+1);
 	}
 
