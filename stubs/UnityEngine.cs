@@ -163,8 +163,7 @@ namespace UnityEngine
 		public static int loadedLevel;
 		/// Completes at the end of the frame.
 		public static void LoadLevel(int index) => Engine.Next = index;
-		public static void LoadLevel(string name) =>
-			LoadLevel(Engine.Scenes.FindIndex(s => s.name.Equals(name, StringComparison.OrdinalIgnoreCase)));
+		public static void LoadLevel(string name) => LoadLevel(Engine.Scenes.FindIndex(s => s.name == name));
 		public static void OpenURL(string url) => Console.WriteLine("Open " + url);
 		public static void Quit() => Engine.Quit = true;
 	}
